@@ -1,0 +1,9 @@
+namespace SyviFen
+{
+	public enum AlmevoResponsiveStatus
+	{
+		Not_Processed = 0,
+		Responsive = 1,
+		Non_Responsive = 2
+	};
+}
