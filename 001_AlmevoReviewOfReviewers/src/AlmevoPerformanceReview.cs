@@ -99,7 +99,7 @@ namespace Almevo.ReviewOfReviewers
             foreach (KeyValuePair<int, AlmevoPRReviewerSummary> rev in this.ReviewerPerformance)
             {
                 docCount += rev.Value.DocumentCount;
-                errorCount += rev.Value.VerifiedCount;
+                errorCount += rev.Value.ErrorCount;
             }
             if (docCount == 0)
             {

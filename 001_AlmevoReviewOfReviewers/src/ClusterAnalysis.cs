@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GemBox.Spreadsheet;
 using SyviFen;
-using AlmevoDocuments;
+using static Almevo.ReviewOfReviewers.AlmevoDocuments;
 
 namespace Almevo.ReviewOfReviewers
 {

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
-using AlmevoDocuments;
+using static Almevo.ReviewOfReviewers.AlmevoDocuments;
 using GemBox.Spreadsheet;
 using System.IO;
 using System.Windows.Forms;
+using SyviFen;
 
 namespace Almevo.ReviewOfReviewers
 {
@@ -65,22 +66,22 @@ namespace Almevo.ReviewOfReviewers
             string decoded_status = string.Empty;
             switch (review_status)
             {
-                case (int)AlmevoReviewStatus.NotProcessed:
+                case (int)AlmevoReviewStatus.Not_Processed:
                     decoded_status = "Not Processed";
                     break;
-                case (int)AlmevoReviewStatus.SelectedForReview:
+                case (int)AlmevoReviewStatus.Selected_for_Review:
                     decoded_status = "Selected for Review";
                     break;
-                case (int)AlmevoReviewStatus.ReviewInProcess:
+                case (int)AlmevoReviewStatus.Review_In_Process:
                     decoded_status = "Review In Process";
                     break;
                 case (int)AlmevoReviewStatus.Reviewed:
                     decoded_status = "Reviewed";
                     break;
-                case (int)AlmevoReviewStatus.SelectedForVerification:
+                case (int)AlmevoReviewStatus.Selected_for_Verification:
                     decoded_status = "Selected for Verification";
                     break;
-                case (int)AlmevoReviewStatus.VerificationInProcess:
+                case (int)AlmevoReviewStatus.Verification_In_Process:
                     decoded_status = "Verification In Process";
                     break;
                 case (int)AlmevoReviewStatus.Verified:

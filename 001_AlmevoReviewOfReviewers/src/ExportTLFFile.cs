@@ -1,5 +1,5 @@
 using System;
-using AlmevoDocuments;
+using static Almevo.ReviewOfReviewers.AlmevoDocuments;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataDefinitions;
 using GemBox.Spreadsheet;
 
 using System.Windows.Forms;
