@@ -287,7 +287,7 @@ namespace Almevo.ReviewOfReviewers
                             ws.Charts[i].SelectData(ws.Cells.GetSubrangeAbsolute(
                                                         REVIEWER_ISSUE_ROW - 1,
                                                         REVIEWER_ISSUE_COL,
-                                                        REVIEWER_ISSUE_ROW + rs.ReviewsByTag.Count - 1,
+                                                        REVIEWER_ISSUE_ROW + spr.Tags.Count - 1,
                                                         REVIEWER_ISSUE_VERIFIED_COL), true);
                             break;
                         case "Overturns by Time Period":
@@ -437,7 +437,7 @@ namespace Almevo.ReviewOfReviewers
                     }
 
                     SetTimePeriodReviewerErrors(ws, tp.Value, rowNum, colNum);
-                    ws.Cells[revRowNum, colNum].Value = tp.Value.Count();
+                    ws.Cells[revRowNum, colNum].Value = Convert.ToInt32(ws.Cells[revRowNum, colNum].Value) + tp.Value.Count();
                 }
 
                 // adjust the dash "Overturns By Time Period" series
@@ -478,8 +478,8 @@ namespace Almevo.ReviewOfReviewers
                 }
             }
             /// <summary>
-            /// Writes the sum of overturned flags of the given reviews
-            /// for a time/day period into the given cell.
+            /// Adds the sum of overturned flags of the given reviews
+            /// for a time/day period to what the given cell holds.
             /// </summary>
             private void SetTimePeriodReviewerErrors(ExcelWorksheet ws, List<AlmevoPRReviewByTime> revs, int row, int col)
             {
@@ -487,7 +487,7 @@ namespace Almevo.ReviewOfReviewers
 
                 foreach (AlmevoPRReviewByTime r in revs) { if (r.Overturned) { sumOverturned++; } }
 
-                ws.Cells[row, col].Value = sumOverturned;
+                ws.Cells[row, col].Value = Convert.ToInt32(ws.Cells[row, col].Value) + sumOverturned;
 
             }
             private void AddReviewsByDay(ExcelWorksheet ws, AlmevoPRReviewerSummary rs)
