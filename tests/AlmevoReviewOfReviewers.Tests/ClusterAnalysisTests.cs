@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using Almevo.ReviewOfReviewers;
 using OfficeOpenXml;
@@ -10,13 +9,6 @@ namespace AlmevoReviewOfReviewers.Tests
     /// <summary>The cluster analysis and the consistency check, as the main window runs them, read back with EPPlus (one-based).</summary>
     public class ClusterAnalysisTests
     {
-        private static ExcelWorkbook Saved(GemBox.Spreadsheet.ExcelFile ef)
-        {
-            string path = TestWorkspace.NewPath(".xlsx");
-            ef.Save(path);
-            return new ExcelPackage(new FileInfo(path)).Workbook;
-        }
-
         private static string[] Rows(ExcelWorksheet ws, int toColumn)
         {
             return Enumerable.Range(2, ws.Dimension.End.Row - 1)
@@ -31,7 +23,7 @@ namespace AlmevoReviewOfReviewers.Tests
 
             new ClusterAnalysis().Analyze(spr, srd, ef);
 
-            ExcelWorkbook wb = Saved(ef);
+            ExcelWorkbook wb = TestWorkspace.Saved(ef);
             // DOC1 is challenged, predicted responsive to Fraud at 0.20, and DOC2 (0.205) is not coded Fraud
             Assert.Equal(new[] { "DOC1 0.2 Responsive Fraud DOC1,DOC2 DOC2 0.205" }, Rows(wb.Worksheets["Clusters"], 7));
             Assert.Equal(new[] { "DOC1 0.2 Fraud Yes" }, Rows(wb.Worksheets["False Positives"], 4));
@@ -53,7 +45,7 @@ namespace AlmevoReviewOfReviewers.Tests
 
             Assert.Equal(new[] { "DOC1 > DOC2", "DOC3 > DOC4" },
                 check.doc_Clusters.Select(c => c.KeyDocument.DocumentID + " > " + string.Join(",", c.Documents.Select(d => d.DocumentID))));
-            ExcelWorkbook wb = Saved(ef);
+            ExcelWorkbook wb = TestWorkspace.Saved(ef);
             Assert.Equal(new[] { "Cluster 1", "Cluster 2" }, wb.Worksheets.Select(w => w.Name));
             ExcelWorksheet cluster = wb.Worksheets["Cluster 1"];
             Assert.Equal(new object[] { "Fraud", "Pricing", "Privilege" }, new[] { 5, 9, 13 }.Select(c => cluster.Cells[1, c].Value));

@@ -18,9 +18,7 @@ namespace AlmevoReviewOfReviewers.Tests
             GemBox.Spreadsheet.ExcelFile ef = GemBox.Spreadsheet.ExcelFile.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReviewOfReviewersTemplate.xlsx"));
             new ReviewOfReviewersReport.SummaryWorksheet(spr, ef).GenerateSummary();
             new ReviewOfReviewersReport.ReviewerWorksheet(spr, ef).GenerateReviewerSummaries();
-            string path = TestWorkspace.NewPath(".xlsx");
-            ef.Save(path);
-            return new ExcelPackage(new FileInfo(path)).Workbook;
+            return TestWorkspace.Saved(ef);
         }
 
         private static object[] Row(ExcelWorksheet ws, int row, int fromColumn, int toColumn)

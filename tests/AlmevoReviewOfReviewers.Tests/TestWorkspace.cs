@@ -1,6 +1,7 @@
 using System.IO;
 using Almevo.ReviewOfReviewers;
 using Newtonsoft.Json;
+using OfficeOpenXml;
 using static Almevo.ReviewOfReviewers.AlmevoDocuments;
 
 namespace AlmevoReviewOfReviewers.Tests
@@ -61,6 +62,14 @@ namespace AlmevoReviewOfReviewers.Tests
             File.WriteAllText(path, JsonConvert.SerializeObject(workspace));
             frmMain.LoadWorkspace(path, out spr, out srd);
             File.Delete(path);
+        }
+
+        /// <summary>Saves a workbook the program made and opens it again with EPPlus (one-based).</summary>
+        public static ExcelWorkbook Saved(GemBox.Spreadsheet.ExcelFile ef)
+        {
+            string path = NewPath(".xlsx");
+            ef.Save(path);
+            return new ExcelPackage(new FileInfo(path)).Workbook;
         }
 
         /// <summary>A fresh path in the temp folder, with no file there yet.</summary>
