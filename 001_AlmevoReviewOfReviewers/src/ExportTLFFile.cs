@@ -22,7 +22,7 @@ namespace Almevo.ReviewOfReviewers
         {
             spr = perfRef;
             srd = docRef;
-            using (StreamWriter wsTag = new StreamWriter(new FileStream(sTagFile, FileMode.CreateNew), Encoding.GetEncoding("ISO-8859-1")))
+            using (StreamWriter wsTag = new StreamWriter(new FileStream(sTagFile, FileMode.Create), Encoding.GetEncoding("ISO-8859-1")))
             {
                 foreach (AlmevoPRTag tag in spr.Tags)
                 {
@@ -32,7 +32,7 @@ namespace Almevo.ReviewOfReviewers
                 }
             }
 
-            using (StreamWriter wsTLF = new StreamWriter(new FileStream(sTLFFile, FileMode.CreateNew), Encoding.GetEncoding("ISO-8859-1")))
+            using (StreamWriter wsTLF = new StreamWriter(new FileStream(sTLFFile, FileMode.Create), Encoding.GetEncoding("ISO-8859-1")))
             {
                 string sHdr = almevoTLFData.quotechar + "DocID" + almevoTLFData.quotechar;
                 foreach (AlmevoPRTag tag in spr.Tags)

@@ -268,7 +268,7 @@ namespace Almevo.ReviewOfReviewers
                     // should never be the case that the sum of VerifyCount and OverturnCount
                     // isn't equal to reviewedCount -- if that's the case this is a concurrency issue
 
-                    ws.Cells[rowNum, REVIEWER_ISSUE_COL].Formula = String.Format("=LEFT(\"{0}\",15)", tag.Name);
+                    ws.Cells[rowNum, REVIEWER_ISSUE_COL].Formula = String.Format("=LEFT(\"{0}\",15)", tag.Name.Replace("\"", "\"\""));
                     ws.Cells[rowNum, REVIEWER_ISSUE_OVERTURNED_COL].Value = overturnCount;
                     ws.Cells[rowNum, REVIEWER_ISSUE_VERIFIED_COL].Value = verifiedCount;
                     ws.Cells[rowNum, REVIEWER_ISSUE_ERROR_PCT_COL].Value = errorPct;

@@ -196,6 +196,7 @@ namespace SyviFen
             FalsePositiveThreshold = 0.25M;
             QCReviewerID = 0;
             ProcessingStatus = 0;
+            ProcessingDesc = string.Empty;
             ReviewBatchSetID = 0;
             ReviewQCBatchSetID = 0;
             MaestroBatchSetID = 0;
@@ -213,6 +214,8 @@ namespace SyviFen
 
             EnableLogging = 0;
             AlmevoNotResponsiveChoiceArtifactID = 0;
+            UIButtonClicked = 0;
+            UIButtonClickTime = DateTime.MinValue;
         }
     }
 }

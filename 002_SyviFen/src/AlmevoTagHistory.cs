@@ -86,6 +86,9 @@ namespace SyviFen
             Precision = 0.0M;
             Recall = 0.0M;
             f1 = 0.0M;
+            fn = 0;
+            fp = 0;
+            tp = 0;
         }
     }
 }

@@ -99,7 +99,13 @@ namespace GemBox.Spreadsheet
         public void InsertCopy(int index, ExcelRow row)
         {
             int source = (row.Index >= index ? row.Index + 1 : row.Index) + 1;
+            // EPPlus rewrites the formulas of every sheet when it inserts a row and drops the doubled quotes
+            // in their text; the other sheets' formulas that hold such text and don't name this sheet are put back.
+            var quoted = sheet.Workbook.Worksheets.Where(ws => ws != sheet)
+                .SelectMany(ws => ws.Cells.Where(c => c.Formula.Contains("\"\"") && !c.Formula.Contains(sheet.Name))
+                    .Select(c => new { ws, c.Address, c.Formula })).ToList();
             sheet.InsertRow(index + 1, 1);
+            quoted.ForEach(q => q.ws.Cells[q.Address].Formula = q.Formula);
             sheet.Cells[source + ":" + source].Copy(sheet.Cells[index + 1, 1]);
             sheet.Row(index + 1).Height = sheet.Row(source).Height;
         }
