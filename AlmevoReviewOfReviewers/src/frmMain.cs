@@ -125,7 +125,7 @@ namespace Almevo.ReviewOfReviewers
             RunJob((spr, srd) =>
             {
                 ExcelFile ef = new ExcelFile();
-                new ClusterAnalysis2().performConsistencyCheck(spr, srd, ef, spr.ResponsiveTreshhold);
+                new ConsistencyCheck().performConsistencyCheck(spr, srd, ef, spr.ResponsiveTreshhold);
                 string xloutFilename = OutputFile("consistencyCheck-{0}.xlsx", spr);
                 if (ef.Worksheets.Count == 0)
                 {

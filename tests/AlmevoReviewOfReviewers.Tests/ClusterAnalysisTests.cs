@@ -39,7 +39,7 @@ namespace AlmevoReviewOfReviewers.Tests
         {
             TestWorkspace.Load(out AlmevoPerformanceReview spr, out ReviewedDocuments srd);
             GemBox.Spreadsheet.ExcelFile ef = new GemBox.Spreadsheet.ExcelFile();
-            ClusterAnalysis2 check = new ClusterAnalysis2();
+            ConsistencyCheck check = new ConsistencyCheck();
 
             check.performConsistencyCheck(spr, srd, ef, spr.ResponsiveTreshhold);
 
@@ -57,7 +57,7 @@ namespace AlmevoReviewOfReviewers.Tests
         public void ConsistencyStatusComparesCodingWithScoreAgainstThreshold()
         {
             TestWorkspace.Load(out AlmevoPerformanceReview spr, out ReviewedDocuments srd);
-            ClusterAnalysis2 check = new ClusterAnalysis2();
+            ConsistencyCheck check = new ConsistencyCheck();
 
             // at 0.90, DOC3's Pricing score (coded, 0.90) is not below the threshold
             check.performConsistencyCheck(spr, srd, new GemBox.Spreadsheet.ExcelFile(), 0.90M);

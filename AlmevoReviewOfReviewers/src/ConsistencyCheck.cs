@@ -8,7 +8,7 @@ using SyviFen;
 
 namespace Almevo.ReviewOfReviewers
 {
-    class ClusterAnalysis2
+    class ConsistencyCheck
     {
         public List<NorviriaConsistencyCluster> doc_Clusters { get; set; }
 
