@@ -14,7 +14,7 @@ namespace Almevo.ReviewOfReviewers
         public static readonly int CLUSTER_VERIFIEDDOC_SCORE_COL = 1;
         public static readonly int CLUSTER_TYPE_COL = 2;
         public static readonly int CLUSTER_MODEL_COL = 3;
-        public static readonly int CLUSER_DOCUMENTIDS_COL = 4;
+        public static readonly int CLUSTER_DOCUMENTIDS_COL = 4;
         public static readonly int CLUSTER_REVIEWDOC_COL = 5;
 
         public static readonly int FP_CONTROL_NUMBER_COL = 0;
@@ -45,9 +45,9 @@ namespace Almevo.ReviewOfReviewers
             spr = perfRef;
             srd = docRef;
 
-            decimal RESPONSIVE_THRESHOLD = (decimal)0.25;
-           decimal NONRESPONSIVE_THRESHOLD = (decimal)0.75;
-           decimal SCORE_RANGE = (decimal)0.01;
+            decimal RESPONSIVE_THRESHOLD = 0.25M;
+            decimal NONRESPONSIVE_THRESHOLD = 0.75M;
+            decimal SCORE_RANGE = 0.01M;
 
             ExcelWorksheet clusterSheet = clusterAnalysisSpreadsheet.Worksheets.Add("Clusters");
             int clusterRow = 0;
@@ -55,7 +55,7 @@ namespace Almevo.ReviewOfReviewers
             clusterSheet.Cells[clusterRow, CLUSTER_VERIFIEDDOC_SCORE_COL].Value = "VerifiedScore";
             clusterSheet.Cells[clusterRow, CLUSTER_TYPE_COL].Value = "Type";
             clusterSheet.Cells[clusterRow, CLUSTER_MODEL_COL].Value = "Tag";
-            clusterSheet.Cells[clusterRow, CLUSER_DOCUMENTIDS_COL].Value = "CluserIDs";
+            clusterSheet.Cells[clusterRow, CLUSTER_DOCUMENTIDS_COL].Value = "CluserIDs";
             clusterSheet.Cells[clusterRow, CLUSTER_REVIEWDOC_COL].Value = "DocsInCluster";
 
             ExcelWorksheet fpSheet = clusterAnalysisSpreadsheet.Worksheets.Add("False Positives");
@@ -89,19 +89,19 @@ namespace Almevo.ReviewOfReviewers
             tnSheet.Cells[tnRow, TN_VERIFIED_COL].Value = "Verified";
 
 
-            ExcelWorksheet tmpSheet = clusterAnalysisSpreadsheet.Worksheets.Add("Middle Positives");
-             int odd = 0;
-            tmpSheet.Cells[odd, TN_CONTROL_NUMBER_COL].Value = "DocID";
-            tmpSheet.Cells[odd, TN_SCORE_COL].Value = "Score";
-            tmpSheet.Cells[odd, TN_MODEL_COL].Value = "Tag";
-            tmpSheet.Cells[odd, TN_VERIFIED_COL].Value = "Verified";
+            ExcelWorksheet mpSheet = clusterAnalysisSpreadsheet.Worksheets.Add("Middle Positives");
+            int mpRow = 0;
+            mpSheet.Cells[mpRow, TN_CONTROL_NUMBER_COL].Value = "DocID";
+            mpSheet.Cells[mpRow, TN_SCORE_COL].Value = "Score";
+            mpSheet.Cells[mpRow, TN_MODEL_COL].Value = "Tag";
+            mpSheet.Cells[mpRow, TN_VERIFIED_COL].Value = "Verified";
 
-            ExcelWorksheet tmnSheet = clusterAnalysisSpreadsheet.Worksheets.Add("Middle Negatives");
-            int even = 0;
-            tmnSheet.Cells[even, TN_CONTROL_NUMBER_COL].Value = "DocID";
-            tmnSheet.Cells[even, TN_SCORE_COL].Value = "Score";
-            tmnSheet.Cells[even, TN_MODEL_COL].Value = "Tag";
-            tmnSheet.Cells[even, TN_VERIFIED_COL].Value = "Verified";
+            ExcelWorksheet mnSheet = clusterAnalysisSpreadsheet.Worksheets.Add("Middle Negatives");
+            int mnRow = 0;
+            mnSheet.Cells[mnRow, TN_CONTROL_NUMBER_COL].Value = "DocID";
+            mnSheet.Cells[mnRow, TN_SCORE_COL].Value = "Score";
+            mnSheet.Cells[mnRow, TN_MODEL_COL].Value = "Tag";
+            mnSheet.Cells[mnRow, TN_VERIFIED_COL].Value = "Verified";
 
 
             foreach (ReviewedDoc doc in srd.docList)
@@ -151,7 +151,7 @@ namespace Almevo.ReviewOfReviewers
                                 ptrCol = ptrCol + 2;
                                 clusterDocs = string.Format("{0},{1}", clusterDocs, kvp.Key);
                             }
-                            clusterSheet.Cells[clusterRow, CLUSER_DOCUMENTIDS_COL].Value = clusterDocs;
+                            clusterSheet.Cells[clusterRow, CLUSTER_DOCUMENTIDS_COL].Value = clusterDocs;
                         }
                     }
                 }
@@ -184,12 +184,12 @@ namespace Almevo.ReviewOfReviewers
                             else
                             {
                                 // Center Positive
-                                odd++;
-                                tmpSheet.Cells[odd, TP_CONTROL_NUMBER_COL].Value = doc.ControlNumber;
-                                tmpSheet.Cells[odd, TP_SCORE_COL].Value = doc.PredictedIssuePredictions[tag.AlmevoModelID];
-                                tmpSheet.Cells[odd, TP_MODEL_COL].Value = tag.Name;
+                                mpRow++;
+                                mpSheet.Cells[mpRow, TP_CONTROL_NUMBER_COL].Value = doc.ControlNumber;
+                                mpSheet.Cells[mpRow, TP_SCORE_COL].Value = doc.PredictedIssuePredictions[tag.AlmevoModelID];
+                                mpSheet.Cells[mpRow, TP_MODEL_COL].Value = tag.Name;
                                 if ((doc.AlmevoReviewStatus == AlmevoEnums.ALMEVO_REVIEW_STATUS.REVSTATUS_CODING_CHALLENGED) || (doc.AlmevoReviewStatus == AlmevoEnums.ALMEVO_REVIEW_STATUS.REVSTATUS_CHALLENGED_CODING_VERIFIED))
-                                    tmpSheet.Cells[odd, TP_VERIFIED_COL].Value = "Yes";
+                                    mpSheet.Cells[mpRow, TP_VERIFIED_COL].Value = "Yes";
                             }
                         }
                     }
@@ -219,12 +219,12 @@ namespace Almevo.ReviewOfReviewers
                             }
                             else
                             {
-                                even++;
-                                tmnSheet.Cells[even, TP_CONTROL_NUMBER_COL].Value = doc.ControlNumber;
-                                tmnSheet.Cells[even, TP_SCORE_COL].Value = doc.PredictedIssuePredictions[tag.AlmevoModelID];
-                                tmnSheet.Cells[even, TP_MODEL_COL].Value = tag.Name;
+                                mnRow++;
+                                mnSheet.Cells[mnRow, TP_CONTROL_NUMBER_COL].Value = doc.ControlNumber;
+                                mnSheet.Cells[mnRow, TP_SCORE_COL].Value = doc.PredictedIssuePredictions[tag.AlmevoModelID];
+                                mnSheet.Cells[mnRow, TP_MODEL_COL].Value = tag.Name;
                                 if ((doc.AlmevoReviewStatus == AlmevoEnums.ALMEVO_REVIEW_STATUS.REVSTATUS_CODING_CHALLENGED) || (doc.AlmevoReviewStatus == AlmevoEnums.ALMEVO_REVIEW_STATUS.REVSTATUS_CHALLENGED_CODING_VERIFIED))
-                                    tmnSheet.Cells[even, TP_VERIFIED_COL].Value = "Yes";
+                                    mnSheet.Cells[mnRow, TP_VERIFIED_COL].Value = "Yes";
                             }
                         }
                     }
@@ -240,8 +240,7 @@ namespace Almevo.ReviewOfReviewers
             {
                 if (doc.ControlNumber != controlNumber)
                 {
-                    decimal docIssuePrediction = new decimal(0.0);
-                    docIssuePrediction = doc.PredictedIssuePredictions[almevoModelID];
+                    decimal docIssuePrediction = doc.PredictedIssuePredictions[almevoModelID];
                     if (Math.Abs(predictedIssuePredictions - docIssuePrediction) <= scoreRange)
                     {
                         if (bResponsive)
