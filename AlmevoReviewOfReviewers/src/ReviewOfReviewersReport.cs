@@ -240,8 +240,8 @@ namespace Almevo.ReviewOfReviewers
                     int overturnCount = 0;
                     int reviewedCount = 0;
                     int respCount = 0;
-                    decimal errorPct = (decimal)0.0;
-                    decimal respPct = (decimal)0.0;
+                    decimal errorPct = 0.0M;
+                    decimal respPct = 0.0M;
 
                     if (rs.ReviewsByTag.ContainsKey(tag.AlmevoModelID))
                     {
@@ -255,13 +255,13 @@ namespace Almevo.ReviewOfReviewers
                             // calc pcts
                             if (reviewedCount > 0)
                             {
-                                errorPct = Math.Round((decimal)overturnCount / (decimal)reviewedCount, 3);
-                                respPct = Math.Round((decimal)respCount / (decimal)reviewedCount, 3);
+                                errorPct = Math.Round((decimal)overturnCount / reviewedCount, 3);
+                                respPct = Math.Round((decimal)respCount / reviewedCount, 3);
                             }
                             else
                             {
-                                errorPct = (decimal)0.0;
-                                respPct = (decimal)0.0;
+                                errorPct = 0.0M;
+                                respPct = 0.0M;
                             }
                         }
                     }
@@ -329,105 +329,105 @@ namespace Almevo.ReviewOfReviewers
                     switch (tp.Key)
                     {
                         // Monday
-                        case 1:
+                        case (int)AlmevoTimePeriod.MondayMorning:
                             rowNum = REVIEWER_MORNING_ROW;
                             revRowNum = REVIEWS_MORNING_ROW;
                             colNum = REVIEWER_MONDAY_COL;
                             break;
-                        case 2:
+                        case (int)AlmevoTimePeriod.MondayAfternoon:
                             rowNum = REVIEWER_AFTERNOON_ROW;
                             revRowNum = REVIEWS_AFTERNOON_ROW;
                             colNum = REVIEWER_MONDAY_COL;
                             break;
-                        case 3:
+                        case (int)AlmevoTimePeriod.MondayEvening:
                             rowNum = REVIEWER_EVENING_ROW;
                             revRowNum = REVIEWS_EVENING_ROW;
                             colNum = REVIEWER_MONDAY_COL;
                             break;
 
                         // Tuesday
-                        case 4:
+                        case (int)AlmevoTimePeriod.TuesdayMorning:
                             rowNum = REVIEWER_MORNING_ROW;
                             revRowNum = REVIEWS_MORNING_ROW;
                             colNum = REVIEWER_TUESDAY_COL;
                             break;
-                        case 5:
+                        case (int)AlmevoTimePeriod.TuesdayAfternoon:
                             rowNum = REVIEWER_AFTERNOON_ROW;
                             revRowNum = REVIEWS_AFTERNOON_ROW;
                             colNum = REVIEWER_TUESDAY_COL;
                             break;
-                        case 6:
+                        case (int)AlmevoTimePeriod.TuesdayEvening:
                             rowNum = REVIEWER_EVENING_ROW;
                             revRowNum = REVIEWS_EVENING_ROW;
                             colNum = REVIEWER_TUESDAY_COL;
                             break;
 
                         // Wednesday
-                        case 7:
+                        case (int)AlmevoTimePeriod.WednesdayMorning:
                             rowNum = REVIEWER_MORNING_ROW;
                             revRowNum = REVIEWS_MORNING_ROW;
                             colNum = REVIEWER_WEDNESDAY_COL;
                             break;
-                        case 8:
+                        case (int)AlmevoTimePeriod.WednesdayAfternoon:
                             rowNum = REVIEWER_AFTERNOON_ROW;
                             revRowNum = REVIEWS_AFTERNOON_ROW;
                             colNum = REVIEWER_WEDNESDAY_COL;
                             break;
-                        case 9:
+                        case (int)AlmevoTimePeriod.WednesdayEvening:
                             rowNum = REVIEWER_EVENING_ROW;
                             revRowNum = REVIEWS_EVENING_ROW;
                             colNum = REVIEWER_WEDNESDAY_COL;
                             break;
 
                         // Thursday
-                        case 10:
+                        case (int)AlmevoTimePeriod.ThursdayMorning:
                             rowNum = REVIEWER_MORNING_ROW;
                             revRowNum = REVIEWS_MORNING_ROW;
                             colNum = REVIEWER_THURSDAY_COL;
                             break;
-                        case 11:
+                        case (int)AlmevoTimePeriod.ThursdayAfternoon:
                             rowNum = REVIEWER_AFTERNOON_ROW;
                             revRowNum = REVIEWS_AFTERNOON_ROW;
                             colNum = REVIEWER_THURSDAY_COL;
                             break;
-                        case 12:
+                        case (int)AlmevoTimePeriod.ThursdayEvening:
                             rowNum = REVIEWER_EVENING_ROW;
                             revRowNum = REVIEWS_EVENING_ROW;
                             colNum = REVIEWER_THURSDAY_COL;
                             break;
 
                         // Friday
-                        case 13:
+                        case (int)AlmevoTimePeriod.FridayMorning:
                             rowNum = REVIEWER_MORNING_ROW;
                             revRowNum = REVIEWS_MORNING_ROW;
                             colNum = REVIEWER_FRIDAY_COL;
                             break;
-                        case 14:
+                        case (int)AlmevoTimePeriod.FridayAfternoon:
                             rowNum = REVIEWER_AFTERNOON_ROW;
                             revRowNum = REVIEWS_AFTERNOON_ROW;
                             colNum = REVIEWER_FRIDAY_COL;
                             break;
-                        case 15:
+                        case (int)AlmevoTimePeriod.FridayEvening:
                             rowNum = REVIEWER_EVENING_ROW;
                             revRowNum = REVIEWS_EVENING_ROW;
                             colNum = REVIEWER_FRIDAY_COL;
                             break;
 
                         // Weekend
-                        case 16:
-                        case 19:
+                        case (int)AlmevoTimePeriod.SaturdayMorning:
+                        case (int)AlmevoTimePeriod.SundayMorning:
                             rowNum = REVIEWER_MORNING_ROW;
                             revRowNum = REVIEWS_MORNING_ROW;
                             colNum = REVIEWER_WEEKEND_COL;
                             break;
-                        case 17:
-                        case 20:
+                        case (int)AlmevoTimePeriod.SaturdayAfternoon:
+                        case (int)AlmevoTimePeriod.SundayAfternoon:
                             rowNum = REVIEWER_AFTERNOON_ROW;
                             revRowNum = REVIEWS_AFTERNOON_ROW;
                             colNum = REVIEWER_WEEKEND_COL;
                             break;
-                        case 18:
-                        case 21:
+                        case (int)AlmevoTimePeriod.SaturdayEvening:
+                        case (int)AlmevoTimePeriod.SundayEvening:
                             rowNum = REVIEWER_EVENING_ROW;
                             revRowNum = REVIEWS_EVENING_ROW;
                             colNum = REVIEWER_WEEKEND_COL;
