@@ -38,8 +38,7 @@ namespace Almevo.ReviewOfReviewers
                 return 0.0;
             }
 
-            double errRate = Math.Round((double)(this.OverturnedCount) / (double)(this.Reviewed),4);
-            return errRate;
+            return Math.Round((double)this.OverturnedCount / this.Reviewed, 4);
         }
 
         

@@ -109,8 +109,8 @@ namespace Almevo.ReviewOfReviewers
             }
             if (this.DocumentCount > 0)
             {
-                this.ErrorRate = Math.Round(((decimal)(this.ErrorCount) / (decimal)(this.DocumentCount)), 3);
-                this.ResponsiveRate = Math.Round(((decimal)(this.ResponsiveCount) / (decimal)(this.DocumentCount)), 3);
+                this.ErrorRate = Math.Round((decimal)this.ErrorCount / this.DocumentCount, 3);
+                this.ResponsiveRate = Math.Round((decimal)this.ResponsiveCount / this.DocumentCount, 3);
             }
             else
             {

@@ -95,7 +95,6 @@ namespace Almevo.ReviewOfReviewers
         {
             int docCount = 0;
             int errorCount = 0;
-            decimal errorRate = 0.0M;
             foreach (KeyValuePair<int, AlmevoPRReviewerSummary> rev in this.ReviewerPerformance)
             {
                 docCount += rev.Value.DocumentCount;
@@ -105,8 +104,7 @@ namespace Almevo.ReviewOfReviewers
             {
                 return 0.0M;
             }
-            errorRate = Math.Round((decimal)errorCount / (decimal)docCount, 4);
-            return errorRate;
+            return Math.Round((decimal)errorCount / docCount, 4);
         }
 
 
