@@ -9,7 +9,7 @@ namespace Almevo.ReviewOfReviewers
         public string Name { get; set; }
         public int WorkspaceID { get; set; }
         public string QCReviewer { get; set; }
-        public decimal ResponsiveTreshhold { get; set; }
+        public decimal ResponsiveThreshold { get; set; }
         public List<AlmevoPRTag> Tags { get; set; }
         public List<AlmevoPRTagHistory> TagsHistory { get; set; }
         public Dictionary<int, AlmevoPRReviewerSummary> ReviewerPerformance { get; set; }
@@ -19,7 +19,7 @@ namespace Almevo.ReviewOfReviewers
             this.Name = name;
             this.WorkspaceID = workspaceID;
             this.QCReviewer = string.Empty;
-            this.ResponsiveTreshhold = 0.60M;
+            this.ResponsiveThreshold = 0.60M;
             this.Tags = new List<AlmevoPRTag>();
             this.TagsHistory = new List<AlmevoPRTagHistory>();
             this.ReviewerPerformance = new Dictionary<int, AlmevoPRReviewerSummary>();

@@ -33,7 +33,7 @@ namespace Almevo.ReviewOfReviewers
 
             AlmevoAIModel model = workspace["Model"].ToObject<AlmevoAIModel>();
             spr.QCReviewer = userNames[model.QCReviewerID];
-            spr.ResponsiveTreshhold = model.ResponsiveThreshold;
+            spr.ResponsiveThreshold = model.ResponsiveThreshold;
 
             foreach (AlmevoTag tag in workspace["Tags"].ToObject<List<AlmevoTag>>())
             {
@@ -125,7 +125,7 @@ namespace Almevo.ReviewOfReviewers
             RunJob((spr, srd) =>
             {
                 ExcelFile ef = new ExcelFile();
-                new ConsistencyCheck().performConsistencyCheck(spr, srd, ef, spr.ResponsiveTreshhold);
+                new ConsistencyCheck().performConsistencyCheck(spr, srd, ef, spr.ResponsiveThreshold);
                 string xloutFilename = OutputFile("consistencyCheck-{0}.xlsx", spr);
                 if (ef.Worksheets.Count == 0)
                 {

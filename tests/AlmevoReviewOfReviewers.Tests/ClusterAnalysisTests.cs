@@ -41,7 +41,7 @@ namespace AlmevoReviewOfReviewers.Tests
             GemBox.Spreadsheet.ExcelFile ef = new GemBox.Spreadsheet.ExcelFile();
             ConsistencyCheck check = new ConsistencyCheck();
 
-            check.performConsistencyCheck(spr, srd, ef, spr.ResponsiveTreshhold);
+            check.performConsistencyCheck(spr, srd, ef, spr.ResponsiveThreshold);
 
             Assert.Equal(new[] { "DOC1 > DOC2", "DOC3 > DOC4" },
                 check.doc_Clusters.Select(c => c.KeyDocument.DocumentID + " > " + string.Join(",", c.Documents.Select(d => d.DocumentID))));

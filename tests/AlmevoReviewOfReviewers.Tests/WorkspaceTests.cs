@@ -14,7 +14,7 @@ namespace AlmevoReviewOfReviewers.Tests
             TestWorkspace.Load(out AlmevoPerformanceReview spr, out ReviewedDocuments srd);
 
             Assert.Equal("Quinn", spr.QCReviewer);
-            Assert.Equal(0.6M, spr.ResponsiveTreshhold);
+            Assert.Equal(0.6M, spr.ResponsiveThreshold);
             Assert.Equal(new[] { "Fraud", "Pricing", "Privilege" }, spr.Tags.Select(t => t.Name));
 
             AlmevoPRReviewerSummary ann = spr.ReviewerPerformance[1];
